@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Sound effects that can be requested from audioManager.
+/// </summary>
+public enum SFX { drag, drop, dropError, hover, submitClicked };
