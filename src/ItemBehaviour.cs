@@ -124,7 +124,7 @@ public class ItemBehaviour : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     }
     /// <summary>
     /// Recentres the item each time it is shown again, for example after ItemBtnInPicture
-    /// reactivates it.
+    /// reactivates it, so it rests on its start spot and can be dragged again.
     /// </summary>
     void OnEnable()
     {
@@ -132,6 +132,8 @@ public class ItemBehaviour : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
         {
             rectTrans.localPosition = new Vector2(0f, 0f);
         }
+
+        OnDefaultPlaceholder = true;
     }
 
 }

@@ -63,6 +63,15 @@ public class GameTests
     }
 
     [Fact]
+    public void ItemTakenBackCanBeDraggedAndPlacedAgain()
+    {
+        var shown = Play(ToFirstPhoto, Place(2), "click InPicture2", "down Item2", "mouse 250 320", "enter Placeholder2", "up Item2");
+        Assert.Equal(2, log.Split("sound: drag\n").Length - 1);
+        Assert.Null(Of(shown, "Item2"));
+        Assert.EndsWith(" on", Of(shown, "InPicture2"));
+    }
+
+    [Fact]
     public void HoverShowsItemName()
     {
         Assert.Equal("Label3 300,20 \"Book\"", Of(Play(ToFirstPhoto, "enter Item3"), "Label3"));
