@@ -69,7 +69,7 @@ public static class Program
                 Show();
                 return;
             default:
-                Console.WriteLine("not understood: " + line);
+                Console.WriteLine("ignored: " + line);
                 return;
         }
         Player.Frame();

@@ -99,7 +99,7 @@ namespace UnityEngine
         public Transform parent
         {
             get => parentTransform;
-            set { parentTransform?.children.Remove(this); parentTransform = value; value?.children.Add(this); }
+            set { parentTransform = value; value?.children.Add(this); }
         }
 
         public Vector3 position

@@ -66,17 +66,11 @@ namespace UnityEngine
 
         internal static void Remove(Object obj)
         {
-            if (!obj) return;
-            if (obj is Component component)
+            if (obj is GameObject gameObject && gameObject)
             {
-                component.destroyed = true;
-                component.gameObject.components.Remove(component);
-                return;
+                if (gameObject.activeInHierarchy) gameObject.Turned(false);
+                Kill(gameObject);
             }
-            var gameObject = (GameObject)obj;
-            if (gameObject.activeInHierarchy) gameObject.Turned(false);
-            gameObject.transform.parent = null;
-            Kill(gameObject);
         }
 
         static void Kill(GameObject gameObject)
@@ -92,11 +86,6 @@ namespace UnityEngine
         static void Load(int index)
         {
             SceneManager.pending = null;
-            if (index < 0 || index >= SceneManager.scenes.Length)
-            {
-                Console.WriteLine($"scene {index} is not in the build");
-                return;
-            }
             objects.Where(g => g.transform.parent == null && !g.kept).ToList().ForEach(Remove);
             building = true;
             SceneManager.active.buildIndex = index;
