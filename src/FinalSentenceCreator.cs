@@ -99,7 +99,6 @@ public class FinalSentenceCreator : MonoBehaviour
 
         // Random.Range with int bounds excludes the upper bound, so this picks from 0 to Length -
         // 1; an empty array would throw here.
-        int randNumb = Random.Range(0, defaultRandomSentences.Length);
-        return defaultRandomSentences[randNumb];
+        return defaultRandomSentences[Random.Range(0, defaultRandomSentences.Length)];
     }
 }
